@@ -22,12 +22,12 @@ namespace Setting
 
         public enum eLanguage
         {
-            CHT, BIG, ENG, Portugal
+            CHT, BIG, ENG, Portugal, ChineseSimpleWord = CHT, English = ENG, Portuguese = Portugal, Espanol
         }
 
         public enum eMeasure
         {
-            PUB, ENG
+            PUB, ENG, KG = PUB, LBS = ENG
         }
 
         public static bool ShowLogo = true;

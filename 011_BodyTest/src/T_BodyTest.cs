@@ -382,7 +382,7 @@ namespace BodyTest
             IDataReader datarecord = null;
 
             StringBuilder sqlScreen = new StringBuilder();
-            sqlScreen.Append("Select * From T_BodyTest Where FInterID=@UUID");
+            sqlScreen.Append("Select * From T_BodyTest Where UUID=@UUID");
             List<FbParameter> aryParm = new List<FbParameter>();
             FbParameter parm = new FbParameter("@UUID", FbDbType.VarChar, 50);
             parm.Value = UUID;

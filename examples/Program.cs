@@ -1,0 +1,95 @@
+using System;
+using System.Data;
+using System.IO;
+using BaseComm;
+using BodyTest;
+using Customer;
+using Setting;
+
+namespace Example
+{
+    /// <summary>
+    /// 示例：扮演调用这些类库的桌面程序
+    /// </summary>
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            clsDBObject.DoConnect("BodyComp.fdb");
+            clsSetting.InitSetting();
+            Console.WriteLine("Language={0} Measure={1} Unit={2} ServerIP={3}", clsSetting.Language, clsSetting.Measure, clsSetting.getWeightUnitName(), clsSetting.ServerIP);
+
+            // 注册客户
+            string account = "DEMO" + DateTime.Now.ToString("HHmmss");
+            T_Customer customer = new T_Customer();
+            DataTable dtUser = customer.GetNewUser();
+            DataRow user = dtUser.NewRow();
+            user["FInterID"] = customer.GetNewUserInterID();
+            user["FLogAccount"] = account;
+            user["FName"] = "Demo";
+            user["FPSW"] = "";
+            user["FMachine"] = "";
+            dtUser.Rows.Add(user);
+            DataTable dtCustomer = customer.GetNewCustomer();
+            DataRow row = dtCustomer.NewRow();
+            foreach (DataColumn col in dtCustomer.Columns)
+            {
+                if (col.DataType == typeof(string)) row[col] = "";
+                else if (col.DataType == typeof(DateTime)) row[col] = DateTime.Today;
+                else if (col.DataType != typeof(byte[])) row[col] = 0;
+            }
+            row["FInterID"] = user["FInterID"];
+            row["FLogAccount"] = account;
+            row["FName"] = "Demo";
+            row["FCustomerType"] = 1;
+            row["FManType"] = 1;
+            row["FHeight"] = 175m;
+            row["FWeight"] = 72.5m;
+            row["FBirthday"] = new DateTime(1986, 5, 20);
+            row["FUSE"] = 1;
+            dtCustomer.Rows.Add(row);
+            customer.InsertCustomer(dtUser.DefaultView[0], dtCustomer.DefaultView[0], new byte[0]);
+            customer = new T_Customer(account);
+            Console.WriteLine("Customer {0} {1}, age {2}, man type {3}", customer.FLogAccount, customer.FName, customer.FAge, customer.FManTypeName);
+
+            // 评估一次测量
+            T_BodyTest test = Evaluate(customer, 72.5m, 18.2m, 55.1m, 32.4m, 6.5m, 23.7m, 1650m, 2.9m);
+            test.SaveBodyTest_USER();
+            DataTable saved = test.getBodyTest(account, DateTime.Today);
+            Console.WriteLine("Saved test {0}: weight {1}, BMI {2} (level {3}), TBF {4} (level {5})", saved.Rows[0]["UUID"], saved.Rows[0]["FWEIGHT"],
+                saved.Rows[0]["FBMITESTV"], saved.Rows[0]["FBMIEVALUATIONV"], saved.Rows[0]["FTBFTESTV"], saved.Rows[0]["FTBFEVALUATIONV"]);
+            Console.WriteLine("Evaluation: {0}", saved.Rows[0]["FPJINFO"]);
+            Console.WriteLine("Plan: {0}", saved.Rows[0]["FJYINFO"]);
+            Console.WriteLine("Warnings: {0}", saved.Rows[0]["FYJINFO"]);
+        }
+
+        /// <summary>
+        /// 由测量值求各项等级、标准范围与评语
+        /// </summary>
+        static T_BodyTest Evaluate(T_Customer customer, decimal weight, decimal tbf, decimal tbw, decimal sm, decimal vfi, decimal bmi, decimal bmr, decimal bmc)
+        {
+            BaseCustom bc = new BaseCustom() { ManType = customer.FManType, Sex = customer.FSexType, Age = customer.FAge, Height = customer.FHeight, Weight = weight };
+            T_BodyTest test = new T_BodyTest() { FLOGACCOUNT = customer.FLogAccount, FNAME = customer.FName, FSEX = bc.Sex, FMANTYPE = bc.ManType, FAGE = bc.Age,
+                FHEIGHT = bc.Height, FWEIGHT = weight, FTBFTESTV = tbf, FTBWTESTV = tbw, FSMTESTV = sm, FVFITESTV = vfi, FBMITESTV = bmi, FBMRTESTV = bmr, FBMCTESTV = bmc };
+            test.FBMIEVALUATIONV = clsTestData.TestResultLever(bc, TestItemType.BMI, weight, bmi);
+            test.FTBFEVALUATIONV = clsTestData.TestResultLever(bc, TestItemType.TBF, weight, tbf);
+            test.FTBWEVALUATIONV = clsTestData.TestResultLever(bc, TestItemType.TBW, weight, tbw);
+            test.FVFIEVALUATIONV = clsTestData.TestResultLever(bc, TestItemType.VFI, weight, vfi);
+            test.FBMREVALUATIONV = clsTestData.TestResultLever(bc, TestItemType.BMR, weight, bmr);
+            test.FBMCEVALUATIONV = clsTestData.TestResultLever(bc, TestItemType.BMC, weight, bmc);
+            test.FSMEVALUATIONV = clsTestData.TestResultLever(bc, TestItemType.SM, weight, sm);
+            string[] texts = clsTestResult.TestResult(new TestItemValue() { FSex = bc.Sex, FAge = bc.Age, FWeight = (double)weight, FHeight = (double)bc.Height,
+                FBMI = (double)bmi, FTBF = (double)tbf, FTBW = (double)tbw, FVFI = (double)vfi, FBMR = (double)bmr, FBMC = (double)bmc, FSM = (double)sm });
+            string[] plan = texts[1].Split('|');
+            test.FPJINFO = texts[0];
+            test.FJYINFO = string.Format(plan[5], plan[0], plan[1].TrimStart('-'), plan[2].TrimStart('-'), plan[3].TrimStart('-'), clsSetting.getWeightUnitName());
+            test.FYJINFO = texts[2];
+            test.FIDEALWEIGHT = decimal.Parse(plan[0]);
+            test.FCONTROLWEIGHT = decimal.Parse(plan[1]);
+            test.FCONTROLTBF = decimal.Parse(plan[2]);
+            test.FCONTROLSM = decimal.Parse(plan[3]);
+            test.FKCAL = (int)decimal.Parse(plan[4]);
+            return test;
+        }
+    }
+}
