@@ -20,7 +20,7 @@ namespace clsDBUpdateAction
         static string GetConnectionString(string dbName)
         {
             FbConnectionStringBuilder FbCsString = new FbConnectionStringBuilder();
-            FbCsString.Database = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + dbName; 
+            FbCsString.Database = System.IO.Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, dbName);
             FbCsString.UserID = "SYSDBA";
             FbCsString.Password = "masterkey";
             FbCsString.Charset = "none";
