@@ -4,6 +4,7 @@ using System.IO;
 using BaseComm;
 using BodyTest;
 using Customer;
+using InternetTime;
 using Setting;
 
 namespace Example
@@ -61,6 +62,12 @@ namespace Example
             Console.WriteLine("Evaluation: {0}", saved.Rows[0]["FPJINFO"]);
             Console.WriteLine("Plan: {0}", saved.Rows[0]["FJYINFO"]);
             Console.WriteLine("Warnings: {0}", saved.Rows[0]["FYJINFO"]);
+
+            // 网络时间：由本机的 daytime 替身提供
+            DaytimeServer.DaytimeServer.Start(13);
+            SNTPTimeClient.TimeServerIP = "127.0.0.1";
+            DateTime internetTime;
+            Console.WriteLine("Internet time: {0} ({1})", SNTPTimeClient.GetInterTime(out internetTime) ? "read" : "not read", internetTime);
         }
 
         /// <summary>

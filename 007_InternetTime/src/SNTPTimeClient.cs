@@ -6,6 +6,9 @@ namespace InternetTime
 {
     public class SNTPTimeClient
     {
+        // 设定后只向此地址取时间（如 127.0.0.1），不设定则用下面的服务器列表
+        public static string TimeServerIP = "";
+
         public static bool GetInterTime(out DateTime LocalTime)
         {
             string[,] hostAndIp = new string[14,2]
@@ -36,7 +39,7 @@ namespace InternetTime
 
             for (int i = 0; i < order.Length; i++)
             {
-                ipAddress = hostAndIp[order[i], 1];
+                ipAddress = TimeServerIP != "" ? TimeServerIP : hostAndIp[order[i], 1];
 
                 try
                 {
@@ -72,7 +75,7 @@ namespace InternetTime
 
             String[] tokens = serverResponse.Split(charDelimiters);
 
-            LocalTime = DateTime.Parse(tokens[1] + " " + tokens[2]);
+            LocalTime = DateTime.ParseExact(tokens[1] + " " + tokens[2], "yy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
             TimeSpan utcDiff = DateTime.Now - DateTime.UtcNow;
             LocalTime = LocalTime.AddHours((int)utcDiff.Hours);
