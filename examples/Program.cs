@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
-using System.IO;
+using System.Threading;
+using AnalyzerStandIn;
+using Driver;
 using BaseComm;
 using BodyTest;
 using Customer;
@@ -53,12 +56,34 @@ namespace Example
             customer = new T_Customer(account);
             Console.WriteLine("Customer {0} {1}, age {2}, man type {3}", customer.FLogAccount, customer.FName, customer.FAge, customer.FManTypeName);
 
-            // 评估一次测量
-            T_BodyTest test = Evaluate(customer, 72.5m, 18.2m, 55.1m, 32.4m, 6.5m, 23.7m, 1650m, 2.9m);
+            // 体测仪（替身）测量，收到的数据评估后保存
+            Dictionary<string, decimal> received = new Dictionary<string, decimal>();
+            ManualResetEvent measured = new ManualResetEvent(false), connected = new ManualResetEvent(false);
+            ACEDriver.SetText += e => { decimal v; if (decimal.TryParse(e.strtext, out v)) received[e.strcontrol] = v; };
+            ACEDriver.SaveData += e => measured.Set();
+            ACEDriver.FSetLogoForm = c => { if (c) connected.Set(); };
+            ACEDriver.VersionType = "OLD";
+            Analyzer analyzer = Analyzer.Attach(new Readings() { Weight = 72.5m, TBF = 18.2m, TBW = 55.1m, SM = 32.4m, VFI = 6.5m, BMI = 23.7m,
+                BMR = 1650m, BMC = 2.9m, Score = 81.3m, BodyAge = 33m, BalanceUp = 1.2m, BalanceDown = 0.8m, BalanceTotal = 2.1m });
+            ACEDriver.StartCheck();
+            connected.WaitOne(10000);
+            bool started;
+            ACEDriver.StartTest(9, customer.FSexType, customer.FManType, customer.FAge, (int)customer.FHeight, customer.FBirthday, "", out started);
+            if (!started || !measured.WaitOne(10000)) throw new Exception("The analyzer did not measure");
+            analyzer.Detach();
+            Console.WriteLine("Analyzer test no. {0}: weight {1}", received["txtTestNO"], received["txtFWeight"]);
+
+            T_BodyTest test = Evaluate(customer, received["txtFWeight"], received["txtFTestData2"], received["txtFTestData3"], received["txtFTestData7"],
+                received["txtFTestData4"], received["txtFTestData1"], received["txtFTestData5"], received["txtFTestData6"]);
+            test.FZHPF = received["txtZHPFG"];
+            test.FBODYAGE = T_BodyTest.GetBodyAgeAdjusted((int)received["txtBodyAge"], customer.FAge);
+            test.FBLANCEUP = received["txtFTestData8"];
+            test.FBLANCEDOWN = received["txtFTestData9"];
+            test.FBLANCETOTAL = received["txtFTestData10"];
             test.SaveBodyTest_USER();
             DataTable saved = test.getBodyTest(account, DateTime.Today);
-            Console.WriteLine("Saved test {0}: weight {1}, BMI {2} (level {3}), TBF {4} (level {5})", saved.Rows[0]["UUID"], saved.Rows[0]["FWEIGHT"],
-                saved.Rows[0]["FBMITESTV"], saved.Rows[0]["FBMIEVALUATIONV"], saved.Rows[0]["FTBFTESTV"], saved.Rows[0]["FTBFEVALUATIONV"]);
+            Console.WriteLine("Saved test {0}: weight {1}, BMI {2} (level {3}), TBF {4} (level {5}), body age {6}", saved.Rows[0]["UUID"], saved.Rows[0]["FWEIGHT"],
+                saved.Rows[0]["FBMITESTV"], saved.Rows[0]["FBMIEVALUATIONV"], saved.Rows[0]["FTBFTESTV"], saved.Rows[0]["FTBFEVALUATIONV"], saved.Rows[0]["FBODYAGE"]);
             Console.WriteLine("Evaluation: {0}", saved.Rows[0]["FPJINFO"]);
             Console.WriteLine("Plan: {0}", saved.Rows[0]["FJYINFO"]);
             Console.WriteLine("Warnings: {0}", saved.Rows[0]["FYJINFO"]);
