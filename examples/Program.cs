@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
+using System.IO;
 using System.Threading;
 using AnalyzerStandIn;
 using Driver;
@@ -8,6 +10,7 @@ using BaseComm;
 using BodyTest;
 using Customer;
 using InternetTime;
+using SqlServerStandIn;
 using Setting;
 
 namespace Example
@@ -87,6 +90,30 @@ namespace Example
             Console.WriteLine("Evaluation: {0}", saved.Rows[0]["FPJINFO"]);
             Console.WriteLine("Plan: {0}", saved.Rows[0]["FJYINFO"]);
             Console.WriteLine("Warnings: {0}", saved.Rows[0]["FYJINFO"]);
+
+            // 中心服务器（替身）：设定 ServerIP 指向它，上传这次测量，再查家庭与服务器上的记录
+            File.Delete("ACE.db3");
+            SqlServer server = SqlServer.Start(0, "ACE.db3");
+            clsDBObject.ExecSQL_NoTrans("update T_SETTING set FVALUE='127.0.0.1," + server.Port + "' where FKEY='ServerIP'", new List<FirebirdSql.Data.FirebirdClient.FbParameter>());
+            clsSetting.InitSetting();
+            clsSQLDBObject.DoConnect(clsSetting.ServerIP, true);
+            clsSQLDBObject.ExecMultiSQL(new List<string>() {
+                "insert into t_city values ('0101', '32010101', 'Gulou Clinic', 3, '')",
+                "insert into t_family values ('F001', '3201', '32010101', 'IMEI-001', 'Demo family', 'Road 1', 1)",
+                "insert into t_customer values ('F001', 1, 1, 'Demo', 0, '1986-05-20', '" + account + "', '139', 'IMEI-001', 1)" });
+            DataTable record = clsDBObject.GetFBDataTable("select * from T_BodyTest where UUID='" + test.UUID + "'");
+            List<string> columns = new List<string>();
+            List<SqlParameter> values = new List<SqlParameter>() { new SqlParameter("@FInstitutionCode", "32010101"), new SqlParameter("@FTestNo", received["txtTestNO"].ToString("00000000")) };
+            foreach (DataColumn col in record.Columns)
+            {
+                columns.Add(col.ColumnName);
+                values.Add(new SqlParameter("@" + col.ColumnName, record.Rows[0][col]));
+            }
+            clsSQLDBObject.ExecSQL("insert into t_BodyTest (" + string.Join(",", columns) + ",FInstitutionCode,FTestNo) values (@" + string.Join(",@", columns) + ",@FInstitutionCode,@FTestNo)", values);
+            DataView found = clsSQLDBObject.GroupFound(account, 3);
+            Console.WriteLine("Family by ID card: {0} {1} at {2}", found[0]["FFamilyCode"], found[0]["FName"], clsSQLDBObject.GetOneGroupDataset("F001").Tables[0].Rows[0]["FInstitutionName"]);
+            DataTable remote = T_BodyTest.getBodyTest_Remote(account, DateTime.Today.ToString("yyyy-MM-dd"));
+            Console.WriteLine("Server record: test no. {0}, {1}, weight {2} ({3})", remote.Rows[0]["FTestNo"], remote.Rows[0]["FSexName"], remote.Rows[0]["FWEIGHT"], remote.Rows[0]["FCompareWeight"]);
 
             // 网络时间：由本机的 daytime 替身提供
             DaytimeServer.DaytimeServer.Start(13);

@@ -199,10 +199,10 @@ namespace BaseComm
             string strSql = "select FCITYCODE,FCITYCODE  FCITYCODEREAL,FFULLCODE, FCITYNAME, FLEVEL,FDETAIL from t_city where 0=1";
             DataTable dt = GetSQLDataTable(strSql);
             dt.TableName = "City";
-            if (File.Exists(Application.StartupPath + "\\City.abc"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "City.abc")))
             {
                 dt.Rows.Clear();
-                dt.ReadXml(Application.StartupPath + "\\City.abc");
+                dt.ReadXml(Path.Combine(Application.StartupPath, "City.abc"));
             }
             DataView dv = dt.DefaultView;
             dv.RowFilter = string.Format("FCityCodeReal='{0}'", CityCode);
