@@ -8,6 +8,7 @@ using AnalyzerStandIn;
 using Driver;
 using BaseComm;
 using BodyTest;
+using BuildReport;
 using Customer;
 using InternetTime;
 using SqlServerStandIn;
@@ -114,6 +115,13 @@ namespace Example
             Console.WriteLine("Family by ID card: {0} {1} at {2}", found[0]["FFamilyCode"], found[0]["FName"], clsSQLDBObject.GetOneGroupDataset("F001").Tables[0].Rows[0]["FInstitutionName"]);
             DataTable remote = T_BodyTest.getBodyTest_Remote(account, DateTime.Today.ToString("yyyy-MM-dd"));
             Console.WriteLine("Server record: test no. {0}, {1}, weight {2} ({3})", remote.Rows[0]["FTestNo"], remote.Rows[0]["FSexName"], remote.Rows[0]["FWEIGHT"], remote.Rows[0]["FCompareWeight"]);
+
+
+            // BCM 报告（FastReport 替身把报告写到控制台）
+            FastReport.Report report = new FastReport.Report();
+            report.Load("BCMReport.frx");
+            new BCMReportGenerator(report).GenerateReport(remote, 1);
+            report.Show();
 
             // 网络时间：由本机的 daytime 替身提供
             DaytimeServer.DaytimeServer.Start(13);
