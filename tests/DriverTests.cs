@@ -85,11 +85,16 @@ namespace Tests
         }
 
         [Fact]
-        public void CheckAndRemovalFollowTheAnalyzer()
+        public void CheckAndRemovalDuringATest()
         {
             Connect(Sample());
+            analyzer.WaitForSubmit = true;
+            Assert.True(Start(9));
+            WaitFor("ShowInfo::EnSubmit");
             analyzer.Detach();
             WaitFor("Logo:False");
+            Assert.Contains("CloseMessageForm", Events());
+            Assert.DoesNotContain("SaveData", Events());
             Assert.False(Start(9));
             Assert.Contains(Events(), e => e.StartsWith("ShowInfo:Equipment connection error") && e.EndsWith(":Message"));
         }
