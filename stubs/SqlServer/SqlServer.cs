@@ -302,7 +302,7 @@ namespace SqlServerStandIn
             byte type = r.ReadByte();
             switch (type)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
+                case 0x26: case 0x68: case 0x6D: case 0x6F:
                     {
                         r.ReadByte();
                         int len = r.ReadByte();
@@ -311,9 +311,7 @@ namespace SqlServerStandIn
                         if (type == 0x26) return len == 1 ? b[0] : len == 2 ? BitConverter.ToInt16(b, 0) : len == 4 ? BitConverter.ToInt32(b, 0) : BitConverter.ToInt64(b, 0);
                         if (type == 0x68) return b[0] != 0 ? 1 : 0;
                         if (type == 0x6D) return len == 4 ? BitConverter.ToSingle(b, 0) : BitConverter.ToDouble(b, 0);
-                        if (type == 0x6F) return DateText(new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(BitConverter.ToUInt32(b, 4) * 10 / 3.0));
-                        if (type == 0x24) return new Guid(b).ToString();
-                        return (len == 4 ? BitConverter.ToInt32(b, 0) : ((long)BitConverter.ToInt32(b, 0) << 32 | BitConverter.ToUInt32(b, 4))) / 10000m;
+                        return DateText(new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(BitConverter.ToUInt32(b, 4) * 10 / 3.0));
                     }
                 case 0x6A: case 0x6C:
                     {
@@ -326,24 +324,6 @@ namespace SqlServerStandIn
                         r.ReadBytes(len - 1).CopyTo(m, 0);
                         decimal d = new decimal(BitConverter.ToInt32(m, 0), BitConverter.ToInt32(m, 4), BitConverter.ToInt32(m, 8), !positive, (byte)scale);
                         return d;
-                    }
-                case 0x28:
-                    {
-                        int len = r.ReadByte();
-                        if (len == 0) return DBNull.Value;
-                        byte[] b = r.ReadBytes(3);
-                        return DateText(new DateTime(1, 1, 1).AddDays(b[0] | b[1] << 8 | b[2] << 16));
-                    }
-                case 0x2A:
-                    {
-                        int scale = r.ReadByte();
-                        int len = r.ReadByte();
-                        if (len == 0) return DBNull.Value;
-                        byte[] b = r.ReadBytes(len);
-                        long time = 0;
-                        for (int i = len - 4; i >= 0; i--) time = time << 8 | b[i];
-                        int days = b[len - 3] | b[len - 2] << 8 | b[len - 1] << 16;
-                        return DateText(new DateTime(1, 1, 1).AddDays(days).AddTicks(time * (long)Math.Pow(10, 7 - scale)));
                     }
                 case 0xA7: case 0xAF: case 0xE7: case 0xEF: case 0xA5: case 0xAD:
                     {
