@@ -10,23 +10,32 @@ namespace Tests
     public class InternetTimeTests
     {
         [Fact]
-        public void GetInterTimeReadsTheStandInUnderEveryCulture()
+        public void GetInterTimeReadsTheStandInUnderEveryCultureAndZone()
         {
             TcpListener server = DaytimeServer.DaytimeServer.Start(13);
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            string oldZone = Environment.GetEnvironmentVariable("TZ");
             SNTPTimeClient.TimeServerIP = "127.0.0.1";
             try
             {
-                foreach (string culture in new[] { "en-US", "pt-BR", "zh-CN" })
+                // 东八区与东五区半：本地时间须加上整个时差（时与分）
+                foreach (string zone in new[] { "Etc/UTC", "America/New_York", "Asia/Shanghai", "Asia/Kolkata" })
                 {
-                    Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
-                    DateTime local;
-                    Assert.True(SNTPTimeClient.GetInterTime(out local));
-                    Assert.InRange((local - DateTime.Now).TotalSeconds, -60, 60);
+                    Environment.SetEnvironmentVariable("TZ", zone);
+                    TimeZoneInfo.ClearCachedData();
+                    foreach (string culture in new[] { "en-US", "pt-BR", "zh-CN" })
+                    {
+                        Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                        DateTime local;
+                        Assert.True(SNTPTimeClient.GetInterTime(out local));
+                        Assert.InRange((local - DateTime.Now).TotalSeconds, -5, 5);
+                    }
                 }
             }
             finally
             {
+                Environment.SetEnvironmentVariable("TZ", oldZone);
+                TimeZoneInfo.ClearCachedData();
                 Thread.CurrentThread.CurrentCulture = old;
                 SNTPTimeClient.TimeServerIP = "";
                 server.Stop();

@@ -77,8 +77,7 @@ namespace InternetTime
 
             LocalTime = DateTime.ParseExact(tokens[1] + " " + tokens[2], "yy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
-            TimeSpan utcDiff = DateTime.Now - DateTime.UtcNow;
-            LocalTime = LocalTime.AddHours((int)utcDiff.Hours);
+            LocalTime = DateTime.SpecifyKind(LocalTime, DateTimeKind.Utc).ToLocalTime();
 
             return true;
         }
