@@ -18,6 +18,8 @@ namespace Tests
         [Fact]
         public void InitSettingLoadsEverySetting()
         {
+            LocalDb.Connect();
+            string oldServer = DBUpdateAction.GetFBScalar("select FVALUE from T_SETTING where FKEY='ServerIP'");
             Set("Measure", "ENG"); Set("Language", "Portugal"); Set("ShowAppLogo", "false"); Set("Edition", "Home");
             Set("showReportRemark", "false"); Set("UpLoad", "true"); Set("ServerIP", "127.0.0.1,1");
             try
@@ -39,7 +41,7 @@ namespace Tests
             finally
             {
                 Set("Measure", "PUB"); Set("Language", "ENG"); Set("ShowAppLogo", "true"); Set("Edition", "Organization");
-                Set("showReportRemark", "true"); Set("UpLoad", "false"); Set("ServerIP", "127.0.0.1,14330");
+                Set("showReportRemark", "true"); Set("UpLoad", "false"); Set("ServerIP", oldServer);
                 clsSetting.InitSetting();
             }
             Assert.Equal(clsSetting.eMeasure.PUB, clsSetting.Measure);
