@@ -48,12 +48,12 @@ namespace Tests
             return T_BodyTest.getBodyTest_Remote(account, "2026-12-01");
         }
 
-        static string Generate(DataTable record, int layout)
+        static string Generate(DataTable record, int layout, bool print = false)
         {
             Report report = new Report();
             report.Load("BCMReport.frx");
             new BCMReportGenerator(report).GenerateReport(record, layout);
-            return Capture(report.Show);
+            return Capture(print ? (Action)report.Print : report.Show);
         }
 
         [Fact]
@@ -114,6 +114,14 @@ namespace Tests
         }
 
         [Fact]
+        public void BigPaperPrintsWithoutTheBackground()
+        {
+            DataTable record = ServerRecord("P" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Assert.Equal("pic_background (0,0.78,756,1001.7) ", Line(Generate(record, 1, true), "pic_background"));
+            Assert.Null(Line(Generate(record, 0, true), "pic_background"));
+        }
+
+        [Fact]
         public void CheckIDCardRules()
         {
             Assert.True(BCMReportGenerator.CheckIDCard("11010519491231002X"));
@@ -131,9 +139,9 @@ namespace Tests
             t.Columns.Add("Kind");
             t.Columns.Add("Name");
             t.Columns.Add("Qty", typeof(decimal));
-            t.Rows.Add("A", "apple", 2m);
-            t.Rows.Add("A", "apricot", 3m);
             t.Rows.Add("B", "banana", 4m);
+            t.Rows.Add("A", "apple", 2m);
+            t.Rows.Add("B", "blueberry", 3m);
             DataSet ds = new DataSet();
             ds.Tables.Add(t);
             return ds;
@@ -157,7 +165,7 @@ namespace Tests
             Assert.EndsWith(") rich text", Line(preview, "Rich"));
             Assert.DoesNotContain("secret", preview);
             Assert.Contains("preview", preview);
-            Assert.Equal(new[] { "apple x2.0", "apricot x3.0", "banana x4.0" }, preview.Split('\n').Where(l => l.StartsWith("Item (")).Select(l => l.Substring(l.IndexOf(") ") + 2).TrimEnd('\r')));
+            Assert.Equal(new[] { "banana x4.0", "apple x2.0", "blueberry x3.0" }, preview.Split('\n').Where(l => l.StartsWith("Item (")).Select(l => l.Substring(l.IndexOf(") ") + 2).TrimEnd('\r')));
             Assert.DoesNotContain("Kind A", preview);
 
             Assert.True(Lorvavio.report.loadReport("List.frx"));
@@ -172,7 +180,7 @@ namespace Tests
             Assert.Contains("Copy 2 of 2", printed);
             Assert.DoesNotContain("preview", printed);
             string[] body = printed.Split('\n').Where(l => l.StartsWith("Kind (") || l.StartsWith("Item (")).Select(l => l.Substring(l.IndexOf(") ") + 2).TrimEnd('\r')).ToArray();
-            Assert.Equal(new[] { "Kind A", "apple x2.0", "apricot x3.0", "Kind B", "banana x4.0" }, body.Take(5));
+            Assert.Equal(new[] { "Kind A", "apple x2.0", "Kind B", "banana x4.0", "blueberry x3.0" }, body.Take(5));
             Assert.Equal(10, body.Length);
 
             Assert.True(Lorvavio.report.loadReport("List.frx"));

@@ -183,7 +183,7 @@ namespace BuildReport {
         protected override void AdjustRptPos(int RptPosIndex) {
             PictureObject pic;
             PageBase thisReport_Pages = _thisReport.Pages[0];
-            pic = _thisReport.FindObject("pic_backGround") as PictureObject;
+            pic = _thisReport.FindObject("pic_background") as PictureObject;
             if (RptPosIndex == 0) {//大的尺寸
                 AdjustRptObjectsPos(BigRptObjPosDesc());
                 if (pic != null)

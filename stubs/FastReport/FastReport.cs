@@ -3,14 +3,16 @@
 // template (a ReportPage holding named objects and bands with Left, Top, Width, Height, Text ...). Show and Print prepare
 // the report plainly and write the prepared page to the console: [Parameter] and [Source.Column] in texts are filled from
 // SetParameterValue and RegisterData (with the object's Format, a .NET format string), a data band is printed once per
-// row of its source, a group header where its condition's value changes, hidden objects are left out (and objects that
-// are not printable, when printing). Design lists the template's objects.
+// row of its source (a grouped one sorted by its group condition's value, ascending, with a group header before each
+// value), hidden objects are left out (and objects that are not printable, when printing). Design lists the template's
+// objects.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using FastReport.Data;
@@ -249,18 +251,21 @@ namespace FastReport
                 return;
             }
             if (band.DataSource == null || band.DataSource.View == null) return;
-            string last = null;
+            // 分组时各行先按分组条件的值升序排好（同值保持原顺序），每个值一个组头
+            List<KeyValuePair<string, DataRowView>> ordered = new List<KeyValuePair<string, DataRowView>>();
             foreach (DataRowView row in band.DataSource.View)
             {
                 rows[band.DataSource.Name] = row;
-                if (group != null)
+                ordered.Add(new KeyValuePair<string, DataRowView>(group != null ? Fill(group.Condition, rows, null) : null, row));
+            }
+            string last = null;
+            foreach (KeyValuePair<string, DataRowView> item in ordered.OrderBy(item => item.Key))
+            {
+                rows[band.DataSource.Name] = item.Value;
+                if (group != null && item.Key != last)
                 {
-                    string value = Fill(group.Condition, rows, null);
-                    if (value != last)
-                    {
-                        foreach (Base child in group.Objects) if (child != band) Output(child, rows, printing);
-                        last = value;
-                    }
+                    foreach (Base child in group.Objects) if (child != band) Output(child, rows, printing);
+                    last = item.Key;
                 }
                 foreach (Base child in band.Objects) Output(child, rows, printing);
             }
