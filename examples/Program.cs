@@ -113,6 +113,7 @@ namespace Example
             clsSQLDBObject.ExecSQL("insert into t_BodyTest (" + string.Join(",", columns) + ",FInstitutionCode,FTestNo) values (@" + string.Join(",@", columns) + ",@FInstitutionCode,@FTestNo)", values);
             DataView found = clsSQLDBObject.GroupFound(account, 3);
             Console.WriteLine("Family by ID card: {0} {1} at {2}", found[0]["FFamilyCode"], found[0]["FName"], clsSQLDBObject.GetOneGroupDataset("F001").Tables[0].Rows[0]["FInstitutionName"]);
+            Console.WriteLine("Region 32 (City.abc): {0}", clsSQLDBObject.GetRegionName("32"));
             DataTable remote = T_BodyTest.getBodyTest_Remote(account, DateTime.Today.ToString("yyyy-MM-dd"));
             Console.WriteLine("Server record: test no. {0}, {1}, weight {2} ({3})", remote.Rows[0]["FTestNo"], remote.Rows[0]["FSexName"], remote.Rows[0]["FWEIGHT"], remote.Rows[0]["FCompareWeight"]);
 

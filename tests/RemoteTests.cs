@@ -145,25 +145,22 @@ namespace Tests
         }
 
         [Fact]
-        public void RegionNameComesFromCityAbcBesideTheProgram()
+        public void RegionNameComesFromTheShippedCityAbc()
         {
             RemoteDb.Connect();
+            // 测试宿主的程序目录（Application.StartupPath）不是测试的输出目录：把构建放在这里的 City.abc 放到它旁边
             string file = Path.Combine(Application.StartupPath, "City.abc");
-            DataTable city = clsSQLDBObject.GetSQLDataTable("select FCITYCODE,FCITYCODE  FCITYCODEREAL,FFULLCODE, FCITYNAME, FLEVEL,FDETAIL from t_city where 0=1");
-            city.TableName = "City";
-            city.Rows.Add("3201", "3201", "3201", "Nanjing", 2, "");
-            city.Rows.Add("3202", "3202", "3202", "Wuxi", 2, "");
-            city.WriteXml(file);
+            bool copied = !File.Exists(file);
+            if (copied) File.Copy("City.abc", file);
             try
             {
-                Assert.Equal("Wuxi", clsSQLDBObject.GetRegionName("3202"));
-                Assert.Equal("", clsSQLDBObject.GetRegionName("9999"));
+                Assert.Equal("江苏省", clsSQLDBObject.GetRegionName("32"));
+                Assert.Equal("", clsSQLDBObject.GetRegionName("3202"));
             }
             finally
             {
-                File.Delete(file);
+                if (copied) File.Delete(file);
             }
-            Assert.Equal("", clsSQLDBObject.GetRegionName("3202"));
         }
 
         [Fact]
