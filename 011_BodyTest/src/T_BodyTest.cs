@@ -60,7 +60,7 @@ namespace BodyTest
 
 
 
-        private string _FTIME = DateTime.Now.ToString("hh:mm");
+        private string _FTIME = DateTime.Now.ToString("HH:mm");
         public string FTIME
         {
             get { return _FTIME; }
