@@ -144,6 +144,10 @@ namespace Tests
         [Fact]
         public void UserSlotsAreSetDeletedLockedAndRead()
         {
+            // 未连接时开始测试：只记下原身份证号
+            bool started;
+            ACEDriver.StartTest(2, 1, 2, 25, 160, new DateTime(1999, 2, 3), "110105199902030021", out started);
+            Assert.False(started);
             Connect(Sample());
             ACEDriver.SetUserInfo(1, 0, 30, 175, 1);
             WaitFor("ShowInfo:SUCCESS:SetUserInfo");
@@ -151,6 +155,7 @@ namespace Tests
             WaitAnswered(2);
             ACEDriver.LockUserInfo(2, 1, 25, 160, 2, new DateTime(1999, 2, 3), "ID");
             WaitFor("ShowInfo:SUCCESS:LockUserInfo");
+            Assert.Equal(new[] { "110105199902030021", "ID" }, analyzer.LockIDCards);
             ACEDriver.DeleteUserData(1, 0, 30, 175, 1);
             WaitFor("ShowInfo:SUCCESS:DeleteUserData");
             ACEDriver.GetUserType();

@@ -75,8 +75,16 @@ namespace Tests
             Assert.Throws<Exception>(() => clsSQLDBObject.RollBackTrans());
             clsSQLDBObject.BeginTrans();
             clsSQLDBObject.ExecSQL("update t_city set FCITYNAME='rolled' where FFULLCODE='A" + code + "'");
+            // 带参数的语句与读取器也在事务中
+            clsSQLDBObject.ExecSQL("update t_city set FCITYNAME=@name where FFULLCODE=@code", new List<SqlParameter>() { new SqlParameter("@name", "rolled"), new SqlParameter("@code", "B" + code) });
+            using (SqlDataReader r = clsSQLDBObject.GetSQLDataReader("select FCITYNAME from t_city where FFULLCODE='B" + code + "'"))
+            {
+                Assert.True(r.Read());
+                Assert.Equal("rolled", r.GetString(0));
+            }
             Assert.True(clsSQLDBObject.RollBackTrans());
             Assert.Equal("plain", clsSQLDBObject.GetSQLScalar("select FCITYNAME from t_city where FFULLCODE='A" + code + "'"));
+            Assert.Equal("南京", clsSQLDBObject.GetSQLScalar("select FCITYNAME from t_city where FFULLCODE='B" + code + "'"));
             clsSQLDBObject.BeginTrans();
             clsSQLDBObject.ExecSQL("update t_city set FCITYNAME='kept' where FFULLCODE='A" + code + "'");
             Assert.True(clsSQLDBObject.CommitTrans());

@@ -105,6 +105,7 @@ namespace Tests
             Assert.EndsWith(") (您的身份证号)", Line(small, "Text_LogAccount"));
             Assert.EndsWith(") 13900001111", Line(small, "Text_Password"));
             Assert.Null(Line(small, "picLOGO"));
+            Assert.Null(Line(Generate(ServerRecord("1101051949X231002X"), 1), "Text_LogAccount"));
 
             Assert.Contains("Page 1 (0,0)", big);
             Assert.Equal("Text_Name (107.6,197.85,75.6,22.68) Remote", Line(big, "Text_Name"));

@@ -55,7 +55,7 @@ namespace BaseComm
         public static int ExistsRegedit(String OfficeVer)
         {
             RegistryKey Regedit = Registry.LocalMachine;
-            RegistryKey Excel;
+            RegistryKey Excel = null;
             int result = 0; //0:表示没有安装Excel; 1:表示已安装2003;2:表示已安装2007;4:表示已安装2010
             if (OfficeVer.ToLower() == "Office2003".ToLower())
             {
@@ -87,6 +87,7 @@ namespace BaseComm
                         result = 4;
                 }
             }
+            if (Excel != null) Excel.Close();
             return result;
         }
         /// <summary>
@@ -182,6 +183,7 @@ namespace BaseComm
                 return false;
             }
 
+            OleDbConnection conn_excel = new OleDbConnection();
             try
             {
                 if (SheetName != null)
@@ -191,7 +193,6 @@ namespace BaseComm
 
                 string strCon = GetConnStrByOfficeVer(FileName);
 
-                OleDbConnection conn_excel = new OleDbConnection();
                 conn_excel.ConnectionString = strCon;
 
                 OleDbCommand cmd = new OleDbCommand();
@@ -254,6 +255,10 @@ namespace BaseComm
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                conn_excel.Dispose();
             }
 
         }

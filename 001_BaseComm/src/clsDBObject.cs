@@ -87,8 +87,11 @@ namespace BaseComm
         {
             DataTable retval = new DataTable();
             retval.TableName = "DataTable";
-            FbDataAdapter iDataAdaptor = new FbDataAdapter(NewCommand(SqlStr, aryParam));
-            iDataAdaptor.Fill(retval);
+            using (FbCommand command = NewCommand(SqlStr, aryParam))
+            using (FbDataAdapter iDataAdaptor = new FbDataAdapter(command))
+            {
+                iDataAdaptor.Fill(retval);
+            }
             return retval;
         }
 
@@ -102,7 +105,10 @@ namespace BaseComm
         /// </summary>
         public static void ExecSQL_NoTrans(string SqlStr, List<FbParameter> aryParam)
         {
-            NewCommand(SqlStr, aryParam).ExecuteNonQuery();
+            using (FbCommand command = NewCommand(SqlStr, aryParam))
+            {
+                command.ExecuteNonQuery();
+            }
         }
 
         private static FbCommand NewCommand(string SqlStr, List<FbParameter> aryParam)

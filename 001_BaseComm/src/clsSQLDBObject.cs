@@ -5,13 +5,17 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
+using System.Configuration;
 
 namespace BaseComm
 {
     public class clsSQLDBObject
     {
         public static string FServerIP = "203.0.113.10";
-        private static string ConnStr = @"Password=<db-password>;Persist Security Info=True;User ID=dbuser;Initial Catalog=ACE;Data Source=203.0.113.10";
+        //服务器账号的密码取自程序的配置文件（appSettings：ServerPassword 为 dbuser 的，SaPassword 为 sa 的）
+        private static string FPassword = ConfigurationManager.AppSettings["ServerPassword"];
+        private static string FSaPassword = ConfigurationManager.AppSettings["SaPassword"];
+        private static string ConnStr = @"Password=" + FPassword + ";Persist Security Info=True;User ID=dbuser;Initial Catalog=ACE;Data Source=203.0.113.10";
         public static SqlTransaction FSqlTransaction;
         public static SqlConnection SQLConn;
         public static SqlCommand FSqlCommand;
@@ -22,7 +26,7 @@ namespace BaseComm
 
         public static void DoConnect(string IPAdress, bool OnlyIPAdress)
         {
-            string strConn = string.Format(@"Password=<db-password>;Persist Security Info=True;User ID=dbuser;Initial Catalog=ACE;Data Source={0}", IPAdress);
+            string strConn = string.Format(@"Password={1};Persist Security Info=True;User ID=dbuser;Initial Catalog=ACE;Data Source={0}", IPAdress, FPassword);
             DoConnect(strConn);
         }
         /// <summary>
@@ -40,9 +44,9 @@ namespace BaseComm
             {
                 connStr = ConnStr;
             }
-            if (SQLConn == null)
+            if (SQLConn == null || SQLConn.State != ConnectionState.Open || SQLConn.ConnectionString != connStr)
             {
-                SQLConn = new SqlConnection();
+                if (SQLConn == null) SQLConn = new SqlConnection();
                 if (FSqlCommand == null) FSqlCommand = new SqlCommand();
                 SQLConn.Close();
                 SQLConn.ConnectionString = connStr;
@@ -224,7 +228,7 @@ namespace BaseComm
             }
             else
             {
-                connStr = "Password=<sa-password>;Persist Security Info=True;User ID=sa;Initial Catalog=ace;Data Source=" + Server;
+                connStr = "Password=" + FSaPassword + ";Persist Security Info=True;User ID=sa;Initial Catalog=ace;Data Source=" + Server;
             }
             if (SQLConn == null) SQLConn = new SqlConnection();
             if (FSqlCommand == null) FSqlCommand = new SqlCommand();
@@ -243,7 +247,7 @@ namespace BaseComm
             }
             else
             {
-                connStr = @"Password=;Persist Security Info=True;User ID=sa;Initial Catalog=ace;Connection Timeout=3;Data Source=" + Server;
+                connStr = @"Password=" + FSaPassword + ";Persist Security Info=True;User ID=sa;Initial Catalog=ace;Connection Timeout=3;Data Source=" + Server;
             }
             SqlConnection sqlConn = new SqlConnection();
             try
@@ -267,6 +271,7 @@ namespace BaseComm
         {
             SqlDataReader Reader;
             SqlCommand command = SQLConn.CreateCommand();
+            command.Transaction = FSqlTransaction;
             command.CommandText = SqlStr;
             Reader = command.ExecuteReader();
             command.Dispose();
@@ -276,6 +281,7 @@ namespace BaseComm
         {
             SqlDataReader Reader;
             SqlCommand command = SQLConn.CreateCommand();
+            command.Transaction = FSqlTransaction;
             command.CommandText = SqlStr;
             command.Parameters.Clear();
             foreach (SqlParameter prm in aryParam)
@@ -410,6 +416,7 @@ namespace BaseComm
         {
             SqlCommand command = new System.Data.SqlClient.SqlCommand();
             command.Connection = SQLConn;
+            command.Transaction = FSqlTransaction;
             command.CommandType = System.Data.CommandType.Text;
             command.CommandText = SqlStr;
             command.CommandTimeout = 1000;

@@ -128,7 +128,7 @@ namespace BuildReport {
                 return false;
             }
             for (int i = 0; i < 17; i++) {
-                if ("X1234567890".IndexOf(IDCard.ToUpper()[i]) < 0) {
+                if ("1234567890".IndexOf(IDCard.ToUpper()[i]) < 0) {
                     return false;
                 }
             }

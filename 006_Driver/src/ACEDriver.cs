@@ -196,10 +196,10 @@ namespace Driver
 
             try
             {
-                TestStarted = true;
-
                 LastWrite = "";
                 SetOnLine();
+
+                TestStarted = true;
             }
             catch (Exception ex) { }
         }
@@ -625,7 +625,7 @@ namespace Driver
 
                 for (int i = 0; i < idcard.Length; i++)
                 {
-                    ReportBuff[i + 13] = (byte)idcard[i];//新身份证号
+                    ReportBuff[i + 31] = (byte)idcard[i];//新身份证号（在原身份证号的18位之后）
                 }
                 hid.Write(new HID.report(ReportID, ReportBuff));
             }
@@ -914,7 +914,7 @@ namespace Driver
                         CheckUpdateDate[12] = (byte)updatedate.Minute;
 
                         UserOk = true;
-                        for (int i = 9; i < 13; i++)
+                        for (int i = 9; i < 14; i++)
                         {
                             if (CheckUpdateDate[i - 1] != ReadBuffer[i])
                             {

@@ -35,11 +35,11 @@ namespace InternetTime
             byte[] data = new byte[maxBytesToRead];
             int numberOfBytesRead = 0;
 
-            TcpClient tcpClient = new TcpClient();
-
             for (int i = 0; i < order.Length; i++)
             {
                 ipAddress = TimeServerIP != "" ? TimeServerIP : hostAndIp[order[i], 1];
+                //每个服务器用新的连接，失败的连接在 finally 中关闭
+                TcpClient tcpClient = new TcpClient();
 
                 try
                 {
@@ -54,6 +54,10 @@ namespace InternetTime
                 }
                 catch (Exception)
                 {
+                }
+                finally
+                {
+                    tcpClient.Close();
                 }
             }
 
@@ -75,7 +79,12 @@ namespace InternetTime
 
             String[] tokens = serverResponse.Split(charDelimiters);
 
-            LocalTime = DateTime.ParseExact(tokens[1] + " " + tokens[2], "yy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            //不是 NIST 格式（或只收到一部分）则取不到时间
+            if (tokens.Length < 3 || !DateTime.TryParseExact(tokens[1] + " " + tokens[2], "yy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out LocalTime))
+            {
+                LocalTime = System.DateTime.Now;
+                return false;
+            }
 
             LocalTime = DateTime.SpecifyKind(LocalTime, DateTimeKind.Utc).ToLocalTime();
 

@@ -285,8 +285,8 @@ namespace Language
                     break;
                 case ("Age"):
                     strEnglish = "Age";
-                    strChinese = "Idade";
-                    strPortuguese = "";
+                    strChinese = "年龄";
+                    strPortuguese = "Idade";
                     strEspanol = "";
                     break;
                 case ("Select All"):
@@ -1396,7 +1396,7 @@ namespace Language
                 case "Your ideal weight should be {0}{4} according to your body composition data.":
                     strEnglish = "Your ideal weight should be {0}{4} according to your body composition data.";
                     strChinese = "根据你的体成分数据，你的理想体重应为{0}{4}。";
-                    strPortuguese = "Segundo resultados da análise da composição corporal, seu peso ideal seria ";
+                    strPortuguese = "Segundo resultados da análise da composição corporal, seu peso ideal seria {0}{4}.";
                     strEspanol = "";
                     break;
                 case "Congratulations！Not any warning. Please have regular body composition measuring.":
@@ -1419,7 +1419,7 @@ namespace Language
                 case "Warning: visceral fat level is high. There is something wrong with your lipid metabolism, easy to cause fat liver, high blood lipids. Please lower visceral fat level to female’s ideal value 3":
                     strEnglish = "Warning: visceral fat level is high. There is something wrong with your lipid metabolism, easy to cause fat liver, high blood lipids. Please lower visceral fat level to female’s ideal value 3";
                     strChinese = "内脏脂肪过高预警：身体的脂类代谢出现了问题，易引发脂肪肝、高血脂等疾病，需及时通过运动减至女性内脏脂肪最佳值 3";
-                    strPortuguese = "Alerta preventiva para aumento da taxa de gordura visceral: O metabolismo de lípideos do corpo está alterada. Aumento de chances de incidência de esteatose hepática e hipertensão arterial sistêmica. Necessita diminuir taxa de gordura visceral feminina através de atividade física regular --4 .";
+                    strPortuguese = "Alerta preventiva para aumento da taxa de gordura visceral: O metabolismo de lípideos do corpo está alterada. Aumento de chances de incidência de esteatose hepática e hipertensão arterial sistêmica. Necessita diminuir taxa de gordura visceral feminina através de atividade física regular --3 .";
                     strEspanol = "";
                     break;
                 case "Warning: visceral fat level is low, easy to cause gastro ptosis, anemia etc. Please adjust diet and improve visceral fat level to female’s ideal value 3":
@@ -1607,7 +1607,7 @@ namespace Language
                 case ("Cancel Current User"):
                     strEnglish = "Cancel Current User";
                     strChinese = "注销当前用户";
-                    strPortuguese = "Registrar o usuário atual";
+                    strPortuguese = "Encerrar a sessão do usuário atual";
                     strEspanol = "";
                     break;
                 case ("Visitor Mode"):
@@ -1703,7 +1703,7 @@ namespace Language
                 case ("Start"):
                     strEnglish = "Start";
                     strChinese = "开始";
-                    strPortuguese = "Confirmar";
+                    strPortuguese = "Iniciar";
                     strEspanol = "";
                     break;
                 case ("Area："):
@@ -2565,7 +2565,8 @@ namespace Language
                     break;
             }
 
-            if (clsSetting.Language == clsSetting.eLanguage.Portuguese)
+            //没有葡萄牙文（或西班牙文）译文的，用英文
+            if (clsSetting.Language == clsSetting.eLanguage.Portuguese && strPortuguese != "" && strPortuguese != sourceString)
             {
                 return strPortuguese;
             }
@@ -2577,7 +2578,7 @@ namespace Language
             {
                 return strEnglish;
             }
-            else if (clsSetting.Language == clsSetting.eLanguage.Espanol)
+            else if (clsSetting.Language == clsSetting.eLanguage.Espanol && strEspanol != "" && strEspanol != sourceString)
             {
                 return strEspanol;
             }

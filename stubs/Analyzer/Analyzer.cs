@@ -31,6 +31,7 @@ namespace AnalyzerStandIn
         public byte[] UserSlots = new byte[8];  // 0 空, 1 已设定, 2 已锁定
         public byte[] StoredDate = new byte[5]; // 年-2000, 月, 日, 时, 分
         public string UploadIP = "";
+        public string[] LockIDCards = new string[2];  // 锁定(0x24)时收到的原身份证号与新身份证号
         public readonly List<byte> Answered = new List<byte>();
 
         readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
@@ -88,9 +89,11 @@ namespace AnalyzerStandIn
                 case 0x11:
                     Send(hid, Frame(0x11, (byte)(slot && UserSlots[userid - 1] != 0 ? 0x01 : 0x00)));
                     break;
+                case 0x24:
+                    LockIDCards = new[] { Encoding.ASCII.GetString(cmd, 13, 18).TrimEnd('\0'), Encoding.ASCII.GetString(cmd, 31, 18).TrimEnd('\0') };
+                    goto case 0x21;
                 case 0x21:
                 case 0x22:
-                case 0x24:
                     if (slot) UserSlots[userid - 1] = (byte)(cmd[0] == 0x21 ? 1 : cmd[0] == 0x22 ? 0 : 2);
                     Send(hid, Frame(cmd[0], (byte)(slot ? 0x01 : 0x00)));
                     break;

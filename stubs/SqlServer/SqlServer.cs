@@ -1,6 +1,6 @@
 // Stand-in for the program's central Microsoft SQL Server (catalog ACE). Not Microsoft's code: a small server that
 // speaks as much TDS 7.4 as Mono's managed SqlClient uses with this project (PRELOGIN without encryption, LOGIN7 with
-// any login, SQL batches, sp_executesql RPC calls, several result sets, BeginTransaction/Commit/Rollback requests) and
+// any login, except that a login named in Logins must give its password; SQL batches, sp_executesql RPC calls, several result sets, BeginTransaction/Commit/Rollback requests) and
 // hands every statement to SQLite (Mono.Data.Sqlite), rewriting only the T-SQL the project's queries use: + between
 // strings, getdate() and Datediff(year, a, b). Columns go back typed after the tables' declared types.
 // Start: mono SqlServerStandIn.exe PORT [DATABASE_FILE]   (127.0.0.1; the database is made from ACE_Server.sql)
@@ -21,6 +21,8 @@ namespace SqlServerStandIn
     {
         TcpListener listener;
         string connectionString;
+        // 有密码的登录名：登录名 → 密码；不在其中的登录名一律放行
+        public readonly Dictionary<string, string> Logins = new Dictionary<string, string>();
 
         public int Port
         {
@@ -59,7 +61,7 @@ namespace SqlServerStandIn
                 while (true)
                 {
                     TcpClient client = listener.AcceptTcpClient();
-                    new Thread(() => new Session(client, connectionString).Run()) { IsBackground = true }.Start();
+                    new Thread(() => new Session(client, connectionString, Logins).Run()) { IsBackground = true }.Start();
                 }
             }
             catch (SocketException)
@@ -87,14 +89,16 @@ namespace SqlServerStandIn
         readonly TcpClient client;
         readonly NetworkStream stream;
         readonly SqliteConnection db;
+        readonly Dictionary<string, string> logins;
         SqliteTransaction transaction;
         long transactionId;
         MemoryStream reply;
         BinaryWriter w;
 
-        public Session(TcpClient client, string connectionString)
+        public Session(TcpClient client, string connectionString, Dictionary<string, string> logins)
         {
             this.client = client;
+            this.logins = logins;
             stream = client.GetStream();
             db = new SqliteConnection(connectionString);
             db.Open();
@@ -112,7 +116,7 @@ namespace SqlServerStandIn
                     switch (type)
                     {
                         case 0x12: PreLogin(); break;
-                        case 0x10: Login(); break;
+                        case 0x10: Login(msg); break;
                         case 0x01: Batch(Encoding.Unicode.GetString(msg, SkipHeaders(msg), msg.Length - SkipHeaders(msg)), null, false); break;
                         case 0x03: Rpc(msg); break;
                         case 0x0E: TransactionRequest(msg); break;
@@ -206,8 +210,22 @@ namespace SqlServerStandIn
             foreach (byte[] o in options) w.Write(o);
         }
 
-        void Login()
+        // LOGIN7：用户名与密码在偏移表中（40、44 处），密码每字节异或 0xA5 后再交换高低半字节
+        void Login(byte[] msg)
         {
+            string user = Encoding.Unicode.GetString(msg, BitConverter.ToUInt16(msg, 40), BitConverter.ToUInt16(msg, 42) * 2);
+            byte[] password = new byte[BitConverter.ToUInt16(msg, 46) * 2];
+            for (int i = 0; i < password.Length; i++)
+            {
+                int b = msg[BitConverter.ToUInt16(msg, 44) + i] ^ 0xA5;
+                password[i] = (byte)((b << 4) | (b >> 4));
+            }
+            string expected;
+            if (logins.TryGetValue(user, out expected) && expected != Encoding.Unicode.GetString(password))
+            {
+                Error(18456, "Login failed for user '" + user + "'.");
+                return;
+            }
             EnvChange(1, BVarChar("ace"), BVarChar("master"));
             EnvChange(7, new byte[] { 5, 0x09, 0x04, 0xD0, 0x00, 0x34 }, new byte[] { 0 });
             EnvChange(4, BVarChar(PacketSize.ToString()), BVarChar(PacketSize.ToString()));
@@ -379,15 +397,21 @@ namespace SqlServerStandIn
             }
             catch (Exception e)
             {
-                byte[] text = Encoding.Unicode.GetBytes(e.Message);
-                byte[] server = BVarChar("ACE");
-                w.Write((byte)0xAA);
-                w.Write((ushort)(4 + 1 + 1 + 2 + text.Length + server.Length + 1 + 4));
-                w.Write(50000); w.Write((byte)1); w.Write((byte)16);
-                w.Write((ushort)(text.Length / 2)); w.Write(text);
-                w.Write(server); w.Write((byte)0); w.Write(1);
-                Done(0xFD, 0x0002, 0);
+                Error(50000, e.Message);
             }
+        }
+
+        // 错误令牌与带错误状态的 DONE
+        void Error(int number, string message)
+        {
+            byte[] text = Encoding.Unicode.GetBytes(message);
+            byte[] server = BVarChar("ACE");
+            w.Write((byte)0xAA);
+            w.Write((ushort)(4 + 1 + 1 + 2 + text.Length + server.Length + 1 + 4));
+            w.Write(number); w.Write((byte)1); w.Write((byte)16);
+            w.Write((ushort)(text.Length / 2)); w.Write(text);
+            w.Write(server); w.Write((byte)0); w.Write(1);
+            Done(0xFD, 0x0002, 0);
         }
 
         // 列类型：按表的声明类型，表达式按第一行的值
