@@ -33,6 +33,8 @@ namespace Tests
             T_BodyTest byUUID = new T_BodyTest(uuid);
             Assert.Equal("BODY1", byUUID.FLOGACCOUNT);
             Assert.Equal(23.7m, byUUID.FBMITESTV);
+            // 载入的记录再保存：身体年龄与平衡值不变
+            byUUID.SaveBodyTest_USER();
 
             DataTable dt = t.getBodyTest(uuid);
             Assert.Equal(1, dt.Rows.Count);

@@ -30,6 +30,7 @@ namespace Tests
             Assert.Equal(photo, c.FPhoto);
             Assert.Equal("M1", c.FMachine);
             Assert.Equal(1, c.FISUser);
+            Assert.False(c.FDisable);
 
             DataTable user = c.GetUser("cust1");
             DataTable cust = c.GetCustomer("cust1");
@@ -42,6 +43,12 @@ namespace Tests
             Assert.Equal("E", c.FManTypeName);
             Assert.Equal(new byte[] { 9 }, c.FPhoto);
             Assert.Equal("new", c.GetUser("cust1").Rows[0]["FPSW"]);
+
+            // 数据库出错（重复的客户、过长的姓名）时回滚并告知调用者
+            Assert.ThrowsAny<Exception>(() => c.InsertCustomer(user.DefaultView[0], cust.DefaultView[0], new byte[0]));
+            cust.Rows[0]["FName"] = new string('张', 20);
+            Assert.ThrowsAny<Exception>(() => c.UpdateCustomer(user.DefaultView[0], cust.DefaultView[0], new byte[0]));
+            Assert.Equal("Changed", new T_Customer("CUST1").FName);
 
             Assert.True(c.ExistsUser("cust1", -1));
             Assert.False(c.ExistsUser("cust1", c.FInterID));

@@ -61,6 +61,9 @@ namespace Tests
                 clsSetting.InitSetting();
                 Assert.Equal("男", clsLanguage.SetLanguage("male"));
                 Assert.Equal("公斤", clsSetting.getWeightUnitName());
+                Set("Measure", "ENG");
+                clsSetting.InitSetting();
+                Assert.Equal("磅", clsSetting.getWeightUnitName());
                 Set("Language", "ENG"); Set("Measure", "ENG");
                 clsSetting.InitSetting();
                 Assert.Equal("male", clsLanguage.SetLanguage("male"));
@@ -74,6 +77,28 @@ namespace Tests
             }
             Assert.Equal("kg", clsSetting.getWeightUnitName());
             Assert.Equal("Weight(kg)", clsLanguage.SetLanguage("Weight*"));
+        }
+
+        [Fact]
+        public void PortugueseTextsAndTheirEnglishFallback()
+        {
+            clsSetting.eLanguage old = clsSetting.Language;
+            try
+            {
+                clsSetting.Language = clsSetting.eLanguage.CHT;
+                Assert.Equal("年龄", clsLanguage.SetLanguage("Age"));
+                clsSetting.Language = clsSetting.eLanguage.Portugal;
+                Assert.Equal("Idade", clsLanguage.SetLanguage("Age"));
+                Assert.EndsWith("seria {0}{4}.", clsLanguage.SetLanguage("Your ideal weight should be {0}{4} according to your body composition data."));
+                Assert.EndsWith("feminina através de atividade física regular --3 .", clsLanguage.SetLanguage("Warning: visceral fat level is high. There is something wrong with your lipid metabolism, easy to cause fat liver, high blood lipids. Please lower visceral fat level to female’s ideal value 3"));
+                // 没有葡萄牙文的：英文
+                Assert.Equal("please select", clsLanguage.SetLanguage("please_select"));
+                Assert.StartsWith("communication exception", clsLanguage.SetLanguage("ShowErrorWhenDongleErrorHappend"));
+            }
+            finally
+            {
+                clsSetting.Language = old;
+            }
         }
 
         [Fact]

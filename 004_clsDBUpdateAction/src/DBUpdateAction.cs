@@ -44,6 +44,7 @@ namespace clsDBUpdateAction
         {
             FFbConnection.Close();
             FFbConnection.Dispose();
+            IsDBConnected = false;
         }
         public static string GetFBScalar(string SqlStr)
         {

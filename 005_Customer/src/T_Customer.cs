@@ -365,7 +365,7 @@ namespace Customer
 
                     if (!(dt.Rows[0]["FDISABLE"] is DBNull))
                     {
-                        this.FDisable = dt.Rows[0]["FDISABLE"].ToString() == "0" ? true : false;
+                        this.FDisable = dt.Rows[0]["FDISABLE"].ToString() == "0" ? false : true;
                     }
 
                     if (!(dt.Rows[0]["FInterID"] is DBNull))
@@ -698,6 +698,12 @@ namespace Customer
             catch (Exception)
             {
                 Transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                cmm.Dispose();
+                Transaction.Dispose();
             }
             #endregion
         }
@@ -796,6 +802,12 @@ namespace Customer
             catch (Exception)
             {
                 Transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                cmm.Dispose();
+                Transaction.Dispose();
             }
             #endregion
         }
@@ -832,6 +844,12 @@ namespace Customer
             catch (Exception)
             {
                 Transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                cmm.Dispose();
+                Transaction.Dispose();
             }
             #endregion
         }

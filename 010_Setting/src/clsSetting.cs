@@ -201,6 +201,10 @@ namespace Setting
             {
                 Language = eLanguage.Portugal;
             }
+            else if (strValue.ToUpper() == "Espanol".ToUpper())
+            {
+                Language = eLanguage.Espanol;
+            }
             else
             {
                 Language = eLanguage.CHT;
@@ -232,9 +236,9 @@ namespace Setting
             string strWeightUnitName = "";
             if (Language == eLanguage.CHT || Language == eLanguage.BIG)
             {
-                strWeightUnitName = "公斤";
+                strWeightUnitName = Measure == eMeasure.ENG ? "磅" : "公斤";
             }
-            else if (Language == eLanguage.ENG)
+            else
             {
                 if (Measure == eMeasure.PUB)
                 {

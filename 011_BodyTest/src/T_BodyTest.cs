@@ -593,6 +593,22 @@ namespace BodyTest
                         {
                             _FSMEVALUATIONV = int.Parse(datarecord["FSMEVALUATIONV"].ToString());
                         }
+                        if (!(datarecord["FBODYAGE"] is DBNull))
+                        {
+                            _FBODYAGE = int.Parse(datarecord["FBODYAGE"].ToString());
+                        }
+                        if (!(datarecord["FBLANCEUP"] is DBNull))
+                        {
+                            _FBLANCEUP = decimal.Parse(datarecord["FBLANCEUP"].ToString());
+                        }
+                        if (!(datarecord["FBLANCEDOWN"] is DBNull))
+                        {
+                            _FBLANCEDOWN = decimal.Parse(datarecord["FBLANCEDOWN"].ToString());
+                        }
+                        if (!(datarecord["FBLANCETOTAL"] is DBNull))
+                        {
+                            _FBLANCETOTAL = decimal.Parse(datarecord["FBLANCETOTAL"].ToString());
+                        }
 
                         
                     }
