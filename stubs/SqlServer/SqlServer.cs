@@ -1,8 +1,9 @@
 // Stand-in for the program's central Microsoft SQL Server (catalog ACE). Not Microsoft's code: a small server that
 // speaks as much TDS 7.4 as Mono's managed SqlClient uses with this project (PRELOGIN without encryption, LOGIN7 with
-// any login, except that a login named in Logins must give its password; SQL batches, sp_executesql RPC calls, several result sets, BeginTransaction/Commit/Rollback requests) and
-// hands every statement to SQLite (Mono.Data.Sqlite), rewriting only the T-SQL the project's queries use: + between
-// strings, getdate() and Datediff(year, a, b). Columns go back typed after the tables' declared types.
+// any login, except that a login named in Logins must give its password; SQL batches, sp_executesql RPC calls, several
+// result sets, BeginTransaction/Commit/Rollback requests) and hands every statement to SQLite (Mono.Data.Sqlite),
+// rewriting only the T-SQL the project's queries use: + between strings, getdate() and Datediff(year, a, b). Columns go
+// back typed after the tables' declared types.
 // Start: mono SqlServerStandIn.exe PORT [DATABASE_FILE]   (127.0.0.1; the database is made from ACE_Server.sql)
 using System;
 using System.Collections.Generic;
@@ -214,10 +215,11 @@ namespace SqlServerStandIn
         void Login(byte[] msg)
         {
             string user = Encoding.Unicode.GetString(msg, BitConverter.ToUInt16(msg, 40), BitConverter.ToUInt16(msg, 42) * 2);
+            int offset = BitConverter.ToUInt16(msg, 44);
             byte[] password = new byte[BitConverter.ToUInt16(msg, 46) * 2];
             for (int i = 0; i < password.Length; i++)
             {
-                int b = msg[BitConverter.ToUInt16(msg, 44) + i] ^ 0xA5;
+                int b = msg[offset + i] ^ 0xA5;
                 password[i] = (byte)((b << 4) | (b >> 4));
             }
             string expected;
