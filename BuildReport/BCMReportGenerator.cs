@@ -1,28 +1,10 @@
 namespace BuildReport {
     using System;
     using System.Text;
-    using System.Data.OleDb;
-
-    using System.Windows.Forms;
+    using System.Data;
 
     using FastReport;
-    using FastReport.Export;
-    using FastReport.Export.Pdf;
-    using FastReport.Export.Html;
-    using FastReport.Utils;
-    using FastReport.Preview;
-    using FastReport.Export.Dbf;
-    using FastReport.Export.Xml;
-    using FastReport.Export.RTF;
-    using FastReport.Data;
 
-    using System.Data;
-    using System.Data.SqlClient;
-
-    using BaseComm;
-    using Language;
-
-    using BodyTest;
     public class BCMReportGenerator : ReportGenerator {
         //*****************************************構造函數 BEGIN*****************************************
         public BCMReportGenerator(Report _thisReport)

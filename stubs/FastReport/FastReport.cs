@@ -328,11 +328,3 @@ namespace FastReport.Utils
     }
 }
 
-// BCMReportGenerator 的 using 行所列的命名空间，各有一个类型
-namespace FastReport.Export { public class ExportBase { } }
-namespace FastReport.Export.Pdf { public class PDFExport { } }
-namespace FastReport.Export.Html { public class HTMLExport { } }
-namespace FastReport.Export.Dbf { public class DBFExport { } }
-namespace FastReport.Export.Xml { public class XMLExport { } }
-namespace FastReport.Export.RTF { public class RTFExport { } }
-namespace FastReport.Preview { public class PreparedPages { } }
