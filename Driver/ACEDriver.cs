@@ -229,9 +229,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x01;
                 hid.Write(new HID.report(ReportID, ReportBuff));
             }
@@ -254,9 +253,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "BeginTest";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x02;
                 ReportBuff[1] = mantype;
                 ReportBuff[2] = userid;
@@ -284,9 +282,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x03;
                 hid.Write(new HID.report(ReportID, ReportBuff));
             }
@@ -300,9 +297,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x04;
                 hid.Write(new HID.report(ReportID, ReportBuff));
             }
@@ -323,9 +319,8 @@ namespace Driver
             if (LastWrite == "BeginTest4")
             {
                 LastWrite = "BeginTest4";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x05;
                 ReportBuff[1] = mantype;
                 ReportBuff[2] = userid;
@@ -333,7 +328,7 @@ namespace Driver
                 ReportBuff[4] = age;
                 ReportBuff[5] = (byte)(height % 256);
                 ReportBuff[6] = (byte)(height / 256);
-                ReportBuff[7] = (byte)(1);
+                ReportBuff[7] = 1;
                 ReportBuff[8] = (byte)(FBirthday.Year - 1900);
                 ReportBuff[9] = (byte)(FBirthday.Month);
                 ReportBuff[10] = (byte)(FBirthday.Day);
@@ -360,9 +355,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "GetUserInfo";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x11;
                 ReportBuff[1] = mantype;
                 ReportBuff[2] = userid;
@@ -403,9 +397,8 @@ namespace Driver
             if (LastWrite == "" || LastWrite == "SetMachineDate")
             {
                 LastWrite = "";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x13;
 
                 ReportBuff[8] = (byte)(updatedate.Year - 2000);
@@ -436,9 +429,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x15;
                 hid.Write(new HID.report(ReportID, ReportBuff));
             }
@@ -452,9 +444,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x16;
                 hid.Write(new HID.report(ReportID, ReportBuff));
             }
@@ -490,9 +481,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "SetUserInfo";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x21;
                 ReportBuff[1] = Fmantype;
                 ReportBuff[2] = Fuserid;
@@ -533,9 +523,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "DeleteUserData";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x22;
                 ReportBuff[1] = Fmantype;
                 ReportBuff[2] = Fuserid;
@@ -563,13 +552,12 @@ namespace Driver
         /// </summary>
         public static void SetMachineDate(DateTime UpdateDate)
         {
-            if (LastWrite == "" || LastWrite == "")
+            if (LastWrite == "")
             {
                 LastWrite = "";
                 updatedate = UpdateDate;
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x23;
                 ReportBuff[8] = (byte)(UpdateDate.Year - 2000);
                 ReportBuff[9] = (byte)(UpdateDate.Month);
@@ -601,9 +589,8 @@ namespace Driver
             if (LastWrite == "")
             {
                 LastWrite = "LockUserInfo";
-                byte ReportID = 0;
+                byte ReportID = 1;
                 byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                ReportID = 1;
                 ReportBuff[0] = 0x24;
                 ReportBuff[1] = Fmantype;
                 ReportBuff[2] = Fuserid;
@@ -645,9 +632,8 @@ namespace Driver
                 if (IP.Trim() != "")
                 {
                     UploadIP = IP;
-                    byte ReportID = 0;
+                    byte ReportID = 1;
                     byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                    ReportID = 1;
                     ReportBuff[0] = 0x31;
                     int Len = (IP.Length < (hid.OutputReportLength - 1)) ? IP.Length : (hid.OutputReportLength - 1);
                     for (int i = 0; i < Len; i++)
@@ -677,9 +663,8 @@ namespace Driver
                 LastWrite = "";
                 if (InstCode != 0)
                 {
-                    byte ReportID = 0;
+                    byte ReportID = 1;
                     byte[] ReportBuff = new byte[hid.OutputReportLength - 1];
-                    ReportID = 1;
                     ReportBuff[0] = 0x35;
                     ReportBuff[8] = (byte)(InstCode / 256);
                     ReportBuff[9] = (byte)(InstCode % 256);
@@ -1059,7 +1044,7 @@ namespace Driver
             int hh = 14;
             for (int i = 0; i < 11; i++, hh += 2)
             {
-                myValue[j] = (decimal)((ReadBuffer[hh] * 256) | (ReadBuffer[hh + 1] ));
+                myValue[j] = (ReadBuffer[hh] * 256) | ReadBuffer[hh + 1];
                 myValue[j] = myValue[j] / 10;
                 j++;
             }
@@ -1069,7 +1054,7 @@ namespace Driver
             hh = 57;
             for (int i = 0; i < 3; i++, hh += 2)
             {
-                myValue[j] = (decimal)((ReadBuffer[hh] * 256) | (ReadBuffer[hh + 1]));
+                myValue[j] = (ReadBuffer[hh] * 256) | ReadBuffer[hh + 1];
                 myValue[j] = myValue[j] / 1000;
                 j++;
             }
@@ -1099,7 +1084,7 @@ namespace Driver
 
             for (int i = 0, hh = 2; i < 30; i++, hh += 2)
             {
-                myValue[i] = (decimal)((ReadBuffer[hh] * 256) | (ReadBuffer[hh + 1]));
+                myValue[i] = (ReadBuffer[hh] * 256) | ReadBuffer[hh + 1];
                 sb.Append(myValue[i].ToString().PadLeft(4, '0'));
             }
 

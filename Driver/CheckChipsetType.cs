@@ -1,5 +1,3 @@
-using Driver;
-
 namespace Driver
 {
     public static class CheckChipsetType
