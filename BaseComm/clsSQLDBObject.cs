@@ -87,8 +87,7 @@ namespace BaseComm
             }
             else
             {
-                System.Exception e = new System.Exception("不能回提交！原因：未建立事务，请先执行 BeginTransaction");
-                throw e;
+                throw new System.Exception("不能回提交！原因：未建立事务，请先执行 BeginTransaction");
             }
         }
 
@@ -106,8 +105,7 @@ namespace BaseComm
             }
             else
             {
-                System.Exception e = new System.Exception("不能回滚！原因：未建立事务，请先执行 BeginTransaction");
-                throw e;
+                throw new System.Exception("不能回滚！原因：未建立事务，请先执行 BeginTransaction");
             }
         }
 
@@ -406,7 +404,6 @@ namespace BaseComm
         /// <returns></returns>
         public static void ExecSQL(string SqlStr)
         {
-            SqlCommand aCommand = new System.Data.SqlClient.SqlCommand();
             FSqlCommand.CommandType = System.Data.CommandType.Text;
             FSqlCommand.CommandText = SqlStr;
             FSqlCommand.CommandTimeout = 30000;

@@ -13,20 +13,20 @@ namespace InternetTime
         {
             string[,] hostAndIp = new string[14,2]
                 {
-                    { ("time-a.nist.gov"), ("129.6.15.28") },
-                    { ("time-b.nist.gov"), ("129.6.15.29") },
-                    { ("time-a.timefreq.bldrdoc.gov"), ("132.163.4.101") },
-                    { ("time-b.timefreq.bldrdoc.gov") , ("132.163.4.102") },
-                    { ("time-c.timefreq.bldrdoc.gov") , ("132.163.4.103") },
-                    { ("utcnist.colorado.edu"), ("128.138.140.44") },
-                    { ("time.nist.gov"),("192.43.244.18") },
-                    { ("time-nw.nist.gov"), ("131.107.1.10") },
-                    { ("nist1.symmetricom.com"), ("69.25.96.13") },
-                    { ("nist1-dc.glassey.com"), ("216.200.93.8") },
-                    { ("nist1-ny.glassey.com"), ("208.184.49.9") },
-                    { ("nist1-sj.glassey.com"), ("207.126.98.204") },
-                    { ("nist1.aol-ca.truetime.com"), ("207.200.81.113") },
-                    { ("nist1.aol-va.truetime.com"), ("64.236.96.53") }
+                    { "time-a.nist.gov", "129.6.15.28" },
+                    { "time-b.nist.gov", "129.6.15.29" },
+                    { "time-a.timefreq.bldrdoc.gov", "132.163.4.101" },
+                    { "time-b.timefreq.bldrdoc.gov", "132.163.4.102" },
+                    { "time-c.timefreq.bldrdoc.gov", "132.163.4.103" },
+                    { "utcnist.colorado.edu", "128.138.140.44" },
+                    { "time.nist.gov", "192.43.244.18" },
+                    { "time-nw.nist.gov", "131.107.1.10" },
+                    { "nist1.symmetricom.com", "69.25.96.13" },
+                    { "nist1-dc.glassey.com", "216.200.93.8" },
+                    { "nist1-ny.glassey.com", "208.184.49.9" },
+                    { "nist1-sj.glassey.com", "207.126.98.204" },
+                    { "nist1.aol-ca.truetime.com", "207.200.81.113" },
+                    { "nist1.aol-va.truetime.com", "64.236.96.53" }
                 };
             int[] order = new int[13] { 3, 2, 4, 8, 9, 6, 11, 5, 10, 0, 1, 7, 12 };
             int port = 13;
@@ -49,7 +49,6 @@ namespace InternetTime
                     NetworkStream ns = tcpClient.GetStream();
 
                     numberOfBytesRead = ns.Read(data, 0, data.Length);
-                    tcpClient.Close();
                     break;
                 }
                 catch (Exception)
