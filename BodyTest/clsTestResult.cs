@@ -671,9 +671,9 @@ namespace BodyTest
             double shouldchange;//应该减|加多少体重
             double standardWeight1;//正常体重范围上限
             double shouldchangefat;//应该减|加多少脂肪
-            double shouldchangeshizhi ;//应该减|加多少肌肉
-            double standardfat;//标准肌肉率
-            double standardshizhi;//标准BMI
+            double shouldchangemuscle ;//应该减|加多少肌肉
+            double standardmuscle;//标准肌肉率
+            double standardBMI;//标准BMI
             double sfat;//标准脂肪率
 
             //是男 
@@ -685,8 +685,8 @@ namespace BodyTest
                 else if (Itemvalue.FAge < 50) sfat = 15;
                 else             sfat = 16;
 
-                standardshizhi = 24d;
-                standardfat = 44d;
+                standardBMI = 24d;
+                standardmuscle = 44d;
                 BMR = 66.0+13.7*Itemvalue.FWeight+5*Itemvalue.FHeight-6.8*Itemvalue.FAge; 
             }
             //是女
@@ -698,20 +698,20 @@ namespace BodyTest
                 else if (Itemvalue.FAge < 50) sfat = 20;
                 else  sfat = 21;
 
-                standardshizhi = 19d;
-                standardfat = 38d;               
+                standardBMI = 19d;
+                standardmuscle = 38d;               
                 BMR = 655d+9.6*Itemvalue.FWeight+1.7*Itemvalue.FHeight-4.7*Itemvalue.FAge;
             }
             else
             {
                 throw new Exception("Error");
             }
-            standardWeight = standardshizhi * (Itemvalue.FHeight/100d) * (Itemvalue.FHeight/100d);
+            standardWeight = standardBMI * (Itemvalue.FHeight/100d) * (Itemvalue.FHeight/100d);
             standardWeight1 = 28 * (Itemvalue.FHeight/100d) * (Itemvalue.FHeight/100d);
 
             shouldchange = Itemvalue.FWeight - standardWeight;
             shouldchangefat = (Itemvalue.FWeight * Itemvalue.FTBF - standardWeight * sfat)/100;
-            shouldchangeshizhi = (Itemvalue.FWeight * Itemvalue.FSM - standardWeight * standardfat)/100;
+            shouldchangemuscle = (Itemvalue.FWeight * Itemvalue.FSM - standardWeight * standardmuscle)/100;
 
             System.Text.StringBuilder st = new System.Text.StringBuilder();
             st.Append("Your ideal weight should be {0}{4} according to your body composition data.\r\n");
@@ -754,15 +754,15 @@ namespace BodyTest
             }
 
             // 肌肉分析
-            if (shouldchangeshizhi > 0)
+            if (shouldchangemuscle > 0)
             {
                 st.Append("③Reduce {3}{4} muscle through workout\r\n");
             }
-            else if (shouldchangeshizhi == 0)
+            else if (shouldchangemuscle == 0)
             {
                 st.Append("③Muscle content  meets the standard, please keep\r\n");
             }
-            else if (shouldchangeshizhi < 0)
+            else if (shouldchangemuscle < 0)
             {
                 st.Append("③Increase {3}{4} muscle through workout\r\n");
             }
@@ -772,7 +772,7 @@ namespace BodyTest
             string CStr = st.ToString();
 
 
-            string strResutl = string.Format("{0}|{1}|{2}|{3}|{4}|{5}", Math.Round(standardWeight, 1), Math.Round(shouldchange, 1), Math.Round(shouldchangefat, 1), Math.Round(shouldchangeshizhi, 1), Math.Round(BMR,0), CStr);
+            string strResutl = string.Format("{0}|{1}|{2}|{3}|{4}|{5}", Math.Round(standardWeight, 1), Math.Round(shouldchange, 1), Math.Round(shouldchangefat, 1), Math.Round(shouldchangemuscle, 1), Math.Round(BMR,0), CStr);
 
             return strResutl;
         }
