@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Collections.Generic;
-using BodyTest;
 using BaseComm;
 
 using FirebirdSql.Data.FirebirdClient;
@@ -751,7 +750,6 @@ namespace BodyTest
         {
 
             StringBuilder strSQL = new StringBuilder();
-            strSQL = new StringBuilder();
             strSQL.Append("Insert Into T_BodyTest (UUID,FLOGACCOUNT,FDATE,FTIME,FNAME,FSEX,FMANTYPE,FAGE,FWEIGHT,ENGWEIGHT,FHEIGHT,ENGHEIGHT, ");
             strSQL.Append("FBMITESTV,FTBFTESTV,FTBWTESTV,FVFITESTV,FBMRTESTV,FBMCTESTV,FSMTESTV,FZHPF,FKCAL,FKFACTOR, ");
             strSQL.Append("FIDEALWEIGHT,FCONTROLWEIGHT,FCONTROLTBF,FCONTROLSM,FPJINFO,FJYINFO,FYJINFO, ");
@@ -890,7 +888,7 @@ namespace BodyTest
 
             }
 
-            return (strSQL.ToString());
+            return strSQL.ToString();
 
         }
         private void SaveBodyTest_NoTrans(int actionType)
@@ -1085,10 +1083,17 @@ namespace BodyTest
             parm.Value = _FSMEVALUATIONV;
             aryParm.Add(parm);
 
-            parm = new FbParameter("@FBODYAGE", FbDbType.Integer); parm.Value = _FBODYAGE;
-            aryParm.Add(parm); parm = new FbParameter("@FBLANCEUP", FbDbType.Decimal); parm.Value = _FBLANCEUP;
-            aryParm.Add(parm); parm = new FbParameter("@FBLANCEDOWN", FbDbType.Decimal); parm.Value = _FBLANCEDOWN;
-            aryParm.Add(parm); parm = new FbParameter("@FBLANCETOTAL", FbDbType.Decimal); parm.Value = _FBLANCETOTAL;
+            parm = new FbParameter("@FBODYAGE", FbDbType.Integer);
+            parm.Value = _FBODYAGE;
+            aryParm.Add(parm);
+            parm = new FbParameter("@FBLANCEUP", FbDbType.Decimal);
+            parm.Value = _FBLANCEUP;
+            aryParm.Add(parm);
+            parm = new FbParameter("@FBLANCEDOWN", FbDbType.Decimal);
+            parm.Value = _FBLANCEDOWN;
+            aryParm.Add(parm);
+            parm = new FbParameter("@FBLANCETOTAL", FbDbType.Decimal);
+            parm.Value = _FBLANCETOTAL;
             aryParm.Add(parm);
         }
 
