@@ -421,13 +421,13 @@ namespace BuildReport {
             string[] ObjPoss = RptAllObjPosInfo.Split('|');
             for (int i = 0; i < ObjPoss.Length; i++) {
                 string[] Objs = ObjPoss[i].Split('*');
-                string ObjType = Objs[0].Split(':')[0].ToString();
-                string ObjName = Objs[0].Split(':')[1].ToString();
+                string ObjType = Objs[0].Split(':')[0];
+                string ObjName = Objs[0].Split(':')[1];
                 string[] Poss = Objs[1].Split(',');
-                float Left = Convert.ToSingle(Poss[0].Split(':')[1].ToString());
-                float Top = Convert.ToSingle(Poss[1].Split(':')[1].ToString());
-                float Width = Convert.ToSingle(Poss[2].Split(':')[1].ToString());
-                float Height = Convert.ToSingle(Poss[3].Split(':')[1].ToString());
+                float Left = Convert.ToSingle(Poss[0].Split(':')[1]);
+                float Top = Convert.ToSingle(Poss[1].Split(':')[1]);
+                float Width = Convert.ToSingle(Poss[2].Split(':')[1]);
+                float Height = Convert.ToSingle(Poss[3].Split(':')[1]);
                 object Obj = _thisReport.FindObject(ObjName);
                 if (Obj != null) {
                     if (ObjType == "PictureObject") { (Obj as PictureObject).Left = Left; (Obj as PictureObject).Top = Top; (Obj as PictureObject).Width = Width; (Obj as PictureObject).Height = Height; }
