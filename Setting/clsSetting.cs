@@ -160,14 +160,14 @@ namespace Setting
             if (strValue.ToUpper() == "ENG".ToUpper())
             {
                 Measure= eMeasure.ENG;
-                WeightScale = (decimal)2.2046;
-                LengthScale = (decimal)0.3937;
+                WeightScale = 2.2046m;
+                LengthScale = 0.3937m;
             }
             else
             {
                 Measure = eMeasure.PUB;
-                WeightScale = (decimal)1;
-                LengthScale = (decimal)1;
+                WeightScale = 1;
+                LengthScale = 1;
             }
             strValue = clsDBObject.GetFBScalar("Select FVALUE From T_SETTING Where FKEY='Edition'");
             if (strValue.ToUpper() == "Organization".ToUpper())
