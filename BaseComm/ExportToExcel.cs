@@ -25,13 +25,13 @@ namespace BaseComm
             {
                 #region wmi查询操作系统位数
                 string OSBitstr = string.Empty;
-                System.Management.ConnectionOptions connOp = new System.Management.ConnectionOptions();
-                System.Management.ManagementScope msStr = new System.Management.ManagementScope("\\\\localhost", connOp);
-                System.Management.ObjectQuery oqStr = new System.Management.ObjectQuery("select AddressWidth from Win32_Processor");
-                System.Management.ManagementObjectSearcher MOStr = new System.Management.ManagementObjectSearcher(msStr, oqStr);
-                System.Management.ManagementObjectCollection MOCStr = MOStr.Get();
+                ConnectionOptions connOp = new ConnectionOptions();
+                ManagementScope msStr = new ManagementScope("\\\\localhost", connOp);
+                ObjectQuery oqStr = new ObjectQuery("select AddressWidth from Win32_Processor");
+                ManagementObjectSearcher MOStr = new ManagementObjectSearcher(msStr, oqStr);
+                ManagementObjectCollection MOCStr = MOStr.Get();
 
-                foreach (System.Management.ManagementObject obj in MOCStr)
+                foreach (ManagementObject obj in MOCStr)
                 {
                     OSBitstr = obj["AddressWidth"].ToString();
                 }
@@ -251,10 +251,6 @@ namespace BaseComm
                     System.Diagnostics.Process.Start(FileName);
                 }
                 return true;
-            }
-            catch (Exception)
-            {
-                throw;
             }
             finally
             {
