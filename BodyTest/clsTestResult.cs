@@ -655,16 +655,16 @@ namespace BodyTest
             string[] strResult = new string[3];
            
             //判断总体结果
-            strResult[0] = PJResurt(ItemValue);
-            strResult[1] = JYResurt(ItemValue);
-            strResult[2] = YJResurt(ItemValue);
+            strResult[0] = PJResult(ItemValue);
+            strResult[1] = JYResult(ItemValue);
+            strResult[2] = YJResult(ItemValue);
 
             return strResult;
         
         }
 
         //判断结果 营养结果
-        private static string JYResurt(TestItemValue Itemvalue)
+        private static string JYResult(TestItemValue Itemvalue)
         {            
             double BMR;//基础代谢率
             double standardWeight;//理想体重
@@ -772,13 +772,13 @@ namespace BodyTest
             string CStr = st.ToString();
 
 
-            string strResutl = string.Format("{0}|{1}|{2}|{3}|{4}|{5}", Math.Round(standardWeight, 1), Math.Round(shouldchange, 1), Math.Round(shouldchangefat, 1), Math.Round(shouldchangemuscle, 1), Math.Round(BMR,0), CStr);
+            string strResult = string.Format("{0}|{1}|{2}|{3}|{4}|{5}", Math.Round(standardWeight, 1), Math.Round(shouldchange, 1), Math.Round(shouldchangefat, 1), Math.Round(shouldchangemuscle, 1), Math.Round(BMR,0), CStr);
 
-            return strResutl;
+            return strResult;
         }
 
         //检测结果 健康检测
-        private static string YJResurt(TestItemValue ItemValue)
+        private static string YJResult(TestItemValue ItemValue)
         {
             System.Text.StringBuilder st = new System.Text.StringBuilder();
             string CResult = "";
@@ -988,7 +988,7 @@ namespace BodyTest
        
 
         //判断结果 体检结果(性别 BMI TBF SM)
-        private static string PJResurt(TestItemValue ItemValue)
+        private static string PJResult(TestItemValue ItemValue)
         {
             PJTestResultRow testrow = new PJTestResultRow();
 

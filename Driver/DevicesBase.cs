@@ -25,12 +25,12 @@ namespace Driver
         /// <summary>
         /// 接收字节长度
         /// </summary>
-        public int RecBtyesLen;
+        public int RecBytesLen;
 
         /// <summary>
         /// 接收的字节(命令发送后，设备返回回来的值)
         /// </summary>
-        public byte[] RecBtyes;
+        public byte[] RecBytes;
 
         /// <summary>
         /// 备用参数--命令执行的步骤
@@ -71,8 +71,8 @@ namespace Driver
             oneCmd.CmdValue = data_char[0];
 
             //初始化
-            oneCmd.RecBtyes = null;
-            oneCmd.RecBtyesLen = 0;
+            oneCmd.RecBytes = null;
+            oneCmd.RecBytesLen = 0;
             oneCmd.step = 0;
 
             Array.Copy(data_byte, 0, oneCmd.cmdBytes, 0, 3 + data_len + 1);
@@ -120,8 +120,8 @@ namespace Driver
             oneCmd.CmdValue = 0;
 
             //初始化
-            oneCmd.RecBtyes = null;
-            oneCmd.RecBtyesLen = 0;
+            oneCmd.RecBytes = null;
+            oneCmd.RecBytesLen = 0;
             oneCmd.step = 0;
 
             Array.Copy(data_byte, 0, oneCmd.cmdBytes, 0, 2);
