@@ -15,7 +15,7 @@ namespace BaseComm
         //服务器账号的密码取自程序的配置文件（appSettings：ServerPassword 为 dbuser 的，SaPassword 为 sa 的）
         private static string FPassword = ConfigurationManager.AppSettings["ServerPassword"];
         private static string FSaPassword = ConfigurationManager.AppSettings["SaPassword"];
-        private static string ConnStr = @"Password=" + FPassword + ";Persist Security Info=True;User ID=dbuser;Initial Catalog=ACE;Data Source=203.0.113.10";
+        private static string ConnStr = @"Password=" + FPassword + ";Persist Security Info=True;User ID=dbuser;Initial Catalog=ACE;Data Source=" + FServerIP;
         public static SqlTransaction FSqlTransaction;
         public static SqlConnection SQLConn;
         public static SqlCommand FSqlCommand;
